@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Inicio : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        if (Input.GetMouseButton(0))
+            Application.LoadLevel("nivel");
+    }
+    public virtual void Main()
+    {
+    }
+}

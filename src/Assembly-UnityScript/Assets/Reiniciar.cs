@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Reiniciar : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        if (Input.GetMouseButton(0))
+            Application.LoadLevel("Inicio");
+    }
+    public virtual void Main()
+    {
+    }
+}
