@@ -57,6 +57,7 @@ public class seleccion : MonoBehaviour
             {
                 transicion[0] = false;
                 transicion[3] = true;
+                transicion[4] = false;
             }
         }
         if (transicion[1] == actualizarlugar)
@@ -105,6 +106,7 @@ public class seleccion : MonoBehaviour
             {
                 transicion[2] = false;
                 transicion[4] = true;
+                transicion[3] = false;
             }
         }
     }

@@ -68,6 +68,7 @@ public class seleccion2 : MonoBehaviour
                 transicion[0] = false;
                 transicion[5] = false;
                 transicion[4] = true;
+                transicion[6] = false;
             }
         }
         if (transicion[1] == actualizarlugar)
@@ -99,6 +100,7 @@ public class seleccion2 : MonoBehaviour
                 {
                     transicion[1] = false;
                     transicion[5] = true;
+                    transicion[6] = false;
                 }
             }
         if (transicion[2] == actualizarlugar)
@@ -162,6 +164,8 @@ public class seleccion2 : MonoBehaviour
             {
                 transicion[3] = false;
                 transicion[6] = true;
+                transicion[4] = false;
+                transicion[5] = false;
             }
         }
     }
