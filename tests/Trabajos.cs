@@ -82,19 +82,15 @@ public class Trabajos
         Assert.True(Posicion("enemigo2").x > -12);
     }
 
-    [Fact]
-    public void J5_UnEnemigoAtrapaALaHormiga()
+    // Left in the middle lane, or moved to the top one (the middle button's click moves nothing).
+    [Theory]
+    [InlineData(0, 18.6f)]
+    [InlineData(3, 8.6f)]
+    public void J5_UnEnemigoAtrapaALaHormiga(float carril, float antes)
     {
         Nivel();
-        Motor.Esperar(18.6f);
-        Assert.Equal("nivel", Application.loadedLevelName);
-        Motor.Esperar(0.2f);
-        Assert.Equal("perder", Application.loadedLevelName);
-
-        Motor.Cargar("Inicio");
-        Nivel();
-        Motor.Clic(-8, 3);
-        Motor.Esperar(8.6f);
+        Motor.Clic(-8, carril);
+        Motor.Esperar(antes);
         Assert.Equal("nivel", Application.loadedLevelName);
         Motor.Esperar(0.2f);
         Assert.Equal("perder", Application.loadedLevelName);
@@ -115,12 +111,12 @@ public class Trabajos
     public void J7_LaSegundaHormigaCambiaDeColumna()
     {
         SegundaParte();
-        foreach (var (x, y, columna) in new[] { (-2, 48, 15), (2, 52, 16), (6, 56, 17), (-6, 44, 14) })
+        foreach (var (clic, x, columna) in new[] { (-2, 48, 15), (2, 52, 16), (6, 56, 17), (-6, 44, 14) })
         {
-            Motor.Clic(x, -7);
+            Motor.Clic(clic, -7);
             Motor.Esperar(1.5f);
             Assert.Contains("posicion " + columna, salida.ToString());
-            Cerca(y, Posicion("hormiga2").x);
+            Cerca(x, Posicion("hormiga2").x);
         }
     }
 
