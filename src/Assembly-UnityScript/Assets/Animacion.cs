@@ -25,7 +25,4 @@ public class Animacion : MonoBehaviour
             contador = (-1);
         }
     }
-    public virtual void Main()
-    {
-    }
 }

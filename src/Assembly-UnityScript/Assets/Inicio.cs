@@ -8,7 +8,4 @@ public class Inicio : MonoBehaviour
         if (Input.GetMouseButton(0))
             Application.LoadLevel("nivel");
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -8,7 +8,4 @@ public class Reiniciar : MonoBehaviour
         if (Input.GetMouseButton(0))
             Application.LoadLevel("Inicio");
     }
-    public virtual void Main()
-    {
-    }
 }

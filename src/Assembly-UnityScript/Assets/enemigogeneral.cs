@@ -95,7 +95,4 @@ public class enemigogeneral : MonoBehaviour
             }
         }
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -167,7 +167,4 @@ public class gotadeagua : MonoBehaviour
     }
     public virtual void OnTriggerExit(Collider other) {
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -23,7 +23,4 @@ public class proximonivel : MonoBehaviour
     }
     public virtual void Update() {
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -125,8 +125,4 @@ public class seleccion : MonoBehaviour
         if (other.gameObject.tag == "enemigo")
             Application.LoadLevel("perder");
     }
-    
-    public virtual void Main()
-    {
-    }
 }

@@ -196,8 +196,4 @@ public class seleccion2 : MonoBehaviour
             Application.LoadLevel("perder");
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }
