@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Animacion : MonoBehaviour
 {
     public GameObject imagen1;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Inicio : MonoBehaviour
 {
     public virtual void Update()

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class enemigogeneral : MonoBehaviour
 {
     public Vector3[] inicial;

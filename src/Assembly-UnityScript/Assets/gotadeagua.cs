@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class gotadeagua : MonoBehaviour
 {
     public Vector3[] inicial;

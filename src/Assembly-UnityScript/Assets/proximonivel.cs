@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class proximonivel : MonoBehaviour
 {
     public int contador;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class seleccion : MonoBehaviour
 {
     public GameObject hormiga1;

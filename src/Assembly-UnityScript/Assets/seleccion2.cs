@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class seleccion2 : MonoBehaviour
 {
     public GameObject hormiga1;
