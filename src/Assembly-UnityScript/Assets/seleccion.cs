@@ -12,14 +12,13 @@ public class seleccion : MonoBehaviour
     public virtual void Update()
     {
         if (Input.GetMouseButton(0))
-            Seleccionar((Vector2)Input.mousePosition);
+            Seleccionar(Input.mousePosition);
     }
     
     public virtual void Seleccionar(Vector2 posicion)
     {
-        var hit = new RaycastHit();
-        var miRayo = new Ray();
-        miRayo = Camera.main.ScreenPointToRay((Vector3)posicion);
+        RaycastHit hit;
+        var miRayo = Camera.main.ScreenPointToRay(posicion);
         if (Physics.Raycast(miRayo, out hit, 100))
         {
             if (hit.transform.tag == "pos2")

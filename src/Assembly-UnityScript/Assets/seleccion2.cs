@@ -12,15 +12,14 @@ public class seleccion2 : MonoBehaviour
     public virtual void Update()
     {
         if (Input.GetMouseButton(0))
-            Seleccionar((Vector2)Input.mousePosition);
+            Seleccionar(Input.mousePosition);
     }
     
     public virtual void Seleccionar(Vector2 posicion)
     {
-        var hit = new RaycastHit();
-        var miRayo = new Ray();
+        RaycastHit hit;
         var actualizar1 = true;
-        miRayo = Camera.main.ScreenPointToRay((Vector3)posicion);
+        var miRayo = Camera.main.ScreenPointToRay(posicion);
         if (Physics.Raycast(miRayo, out hit, 100))
         {
             if (hit.transform.tag == "pos14" && (actualizar1 ? 1 : 0) == 1)
