@@ -22,25 +22,25 @@ public class seleccion2 : MonoBehaviour
         var miRayo = Camera.main.ScreenPointToRay(posicion);
         if (Physics.Raycast(miRayo, out hit, 100))
         {
-            if (hit.transform.tag == "pos14" && (actualizar1 ? 1 : 0) == 1)
+            if (hit.transform.tag == "pos14" && actualizar1)
             {
                 print("posicion 14");
                 transicion[0] = true;
                 actualizar1 = false;
             }
-            if (hit.transform.tag == "pos15" && (actualizar1 ? 1 : 0) == 1)
+            if (hit.transform.tag == "pos15" && actualizar1)
             {
                 print("posicion 15");
                 transicion[1] = true;
                 actualizar1 = false;
             }
-            if (hit.transform.tag == "pos16" && (actualizar1 ? 1 : 0) == 1)
+            if (hit.transform.tag == "pos16" && actualizar1)
             {
                 print("posicion 16");
                 transicion[2] = true;
                 actualizar1 = false;
             }
-            if (hit.transform.tag == "pos17" && (actualizar1 ? 1 : 0) == 1)
+            if (hit.transform.tag == "pos17" && actualizar1)
             {
                 print("posicion 17");
                 transicion[3] = true;
