@@ -21,7 +21,7 @@ public class Animacion : MonoBehaviour
         {
             imagen2.SetActive(true);
             imagen1.SetActive(false);
-            contador = (-1);
+            contador = -1;
         }
     }
 }
