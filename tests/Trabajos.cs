@@ -1,4 +1,4 @@
-// One test a job of shared/DESIGN.md, through example/'s levels and the stand-in's frames and clicks,
+// One test a job of the game, through example/'s levels and the stand-in's frames and clicks,
 // then the rules the jobs rest on. Times are counted from the frame that nivel loads.
 using System;
 using System.IO;
@@ -35,14 +35,14 @@ public class Trabajos
     static void Cerca(float esperado, float valor) => Assert.InRange(valor, esperado - 0.15f, esperado + 0.15f);
 
     [Fact]
-    public void J1_UnClicEnInicioCargaNivel()
+    public void UnClicEnInicioCargaNivel()
     {
         Nivel();
         Assert.Equal("nivel", Application.loadedLevelName);
     }
 
     [Fact]
-    public void J2_LasImagenesDelTituloSeTurnan()
+    public void LasImagenesDelTituloSeTurnan()
     {
         Motor.Esperar(1.02f);
         for (int i = 0; i < 4; i++)
@@ -54,7 +54,7 @@ public class Trabajos
     }
 
     [Fact]
-    public void J3_LaHormigaCambiaDeCarril()
+    public void LaHormigaCambiaDeCarril()
     {
         Nivel();
         Motor.Clic(-8, 3);
@@ -64,7 +64,7 @@ public class Trabajos
     }
 
     [Fact]
-    public void J4_LosEnemigosCruzanSuCarrilYVuelven()
+    public void LosEnemigosCruzanSuCarrilYVuelven()
     {
         Nivel();
         Motor.Esperar(7);
@@ -86,7 +86,7 @@ public class Trabajos
     [Theory]
     [InlineData(0, 18.6f)]
     [InlineData(3, 8.6f)]
-    public void J5_UnEnemigoAtrapaALaHormiga(float carril, float antes)
+    public void UnEnemigoAtrapaALaHormiga(float carril, float antes)
     {
         Nivel();
         Motor.Clic(-8, carril);
@@ -97,7 +97,7 @@ public class Trabajos
     }
 
     [Fact]
-    public void J6_A21SegundosLlegaLaSegundaParte()
+    public void A21SegundosLlegaLaSegundaParte()
     {
         SegundaParte();
         Assert.False(Objeto("camara1").activeSelf);
@@ -108,7 +108,7 @@ public class Trabajos
     }
 
     [Fact]
-    public void J7_LaSegundaHormigaCambiaDeColumna()
+    public void LaSegundaHormigaCambiaDeColumna()
     {
         SegundaParte();
         foreach (var (clic, x, columna) in new[] { (-2, 48, 15), (2, 52, 16), (6, 56, 17), (-6, 44, 14) })
@@ -121,7 +121,7 @@ public class Trabajos
     }
 
     [Fact]
-    public void J8_LasGotasCaen()
+    public void LasGotasCaen()
     {
         SegundaParte();
         Motor.Clic(-2, -7);
@@ -134,7 +134,7 @@ public class Trabajos
     }
 
     [Fact]
-    public void J9_UnClicEnPerderVuelveAInicio()
+    public void UnClicEnPerderVuelveAInicio()
     {
         Nivel();
         Motor.Esperar(18.8f);
